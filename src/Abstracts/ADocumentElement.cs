@@ -4,7 +4,6 @@ namespace EvraLix.Abstracts
 
     using RensazaCommon.ObjectModel.Abstacts;
     using RensazaCommon.Utilities;
-    using RensazaCommon.Utilities.Interfaces;
     using EvraLix.Interfaces;
 
     [DebuggerDisplay("{ID}", Name = nameof(IDocumentElement), Type = nameof(IDocumentElement))]

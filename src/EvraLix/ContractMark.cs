@@ -205,7 +205,7 @@ namespace EvraLix
         /// <inheritdoc/>
         public IContractMarkElement TryGetValue(Guid ID)
         {
-            return _ContractMarkCollection.TryGetValue(ID) ?? _ContractMarkItemCollection.TryGetValue(ID);
+            return (IContractMarkElement)_ContractMarkCollection.TryGetValue(ID) ?? _ContractMarkItemCollection.TryGetValue(ID);
         }
         #endregion
     }

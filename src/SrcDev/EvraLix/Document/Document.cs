@@ -112,7 +112,7 @@ namespace EvraLix
 
         public IDocumentElement TryGetValue(Guid ID)
             => Models.TryGetValue(ID)
-            ?? ContractMarks.TryGetValue(ID)
+            ?? (IDocumentElement)ContractMarks.TryGetValue(ID)
             ?? ContractMarkItems.TryGetValue(ID);
 
         #endregion //IDocumentElementCollection

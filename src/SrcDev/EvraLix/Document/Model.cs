@@ -70,7 +70,7 @@ namespace EvraLix
 
 
         public IModelElement TryGetValue(Guid ID)
-            => _ContractMarkCollection.TryGetValue(ID)
+            => (IModelElement)_ContractMarkCollection.TryGetValue(ID)
             ?? _ContractMarkItemCollection.TryGetValue(ID);
 
 
