@@ -88,7 +88,7 @@ namespace EvraLix
                         ExceptionMessageTemplate.CollectionCouldNotBeModified, ContractMark
                     ), nameof(IDocumentElementCollection<IContractMarkElement>.Remove));
             });
-            return true;
+            return ParentContractMarkHandler.UpdateParent(default);
         }
 
         private bool _SetForChildElements(IDocument Document)
@@ -100,7 +100,7 @@ namespace EvraLix
             }
             else if (ContractMark.Document != Document)
             {
-                SetContractMark(null);
+                _RemoveSharedElements();
                 return _ContractMarkCollection.SetDocument(Document)
                     && _ContractMarkItemCollection.SetDocument(Document);
             }
@@ -121,7 +121,7 @@ namespace EvraLix
             }
             else if (ContractMark.Model != Model)
             {
-                SetContractMark(null);
+                _RemoveSharedElements();
                 return _ContractMarkCollection.SetModel(Model)
                     && _ContractMarkItemCollection.SetModel(Model);
             }
@@ -177,7 +177,7 @@ namespace EvraLix
                 IContractMarkItem Item => _ContractMarkItemCollection.Add(Item, Link),
                 IContractMark Mark => _ContractMarkCollection.Add(Mark, Link),
                 _ => ThrowHelper.Throw(ExceptionTypeTarget.Argument, string.Empty, nameof(Add))
-            };
+            } && (Link || IsTopLevelContractMark || ContractMark.Add(Element, false));
         }
 
         /// <inheritdoc/>
@@ -188,7 +188,7 @@ namespace EvraLix
                 IContractMarkItem Item => _ContractMarkItemCollection.Remove(Item, Link),
                 IContractMark Mark => _ContractMarkCollection.Remove(Mark, Link),
                 _ => ThrowHelper.Throw(ExceptionTypeTarget.Argument, string.Empty, nameof(Remove))
-            };
+            } && (Link || IsTopLevelContractMark || ContractMark.Remove(Element, false));
         }
 
         /// <inheritdoc/>

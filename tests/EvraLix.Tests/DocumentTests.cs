@@ -62,7 +62,7 @@ namespace EvraLix.Tests
             Assert.Same(M, D.TryGetValue(M.ID));
             Assert.Null(D.TryGetValue(Guid.NewGuid()));
             Assert.Equal(new[] { "M", "P", "S", "x", "y" }, D.Select(Element => Element.Name).OrderBy(Name => Name, StringComparer.Ordinal));
-            Assert.Equal(new[] { "S", "x" }, P.Select(Element => Element.Name).OrderBy(Name => Name, StringComparer.Ordinal));
+            Assert.Equal(new[] { "S", "x", "y" }, P.Select(Element => Element.Name).OrderBy(Name => Name, StringComparer.Ordinal));
         }
 
         [Fact]
