@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RensazaCommon.Utilities;
 using RensazaCommon.Utilities.Enums;
 using RensazaCommon.Extensions.System.Collections.Generic;
@@ -133,19 +134,19 @@ namespace EvraLix.Factories
 
         private static T _CloneMark<T>(T Source, T Clone) where T : IContractMark 
         {
-            Source.ForEach(x => Clone.Add(_Clone(x), true));
+            Source.Where(x => Equals(x.ContractMark, Source)).ForEach(x => Clone.Add(_Clone(x), true));
             return _CloneDecorated<T>(Source, Clone);
         }
 
         private static T _CloneModel<T>(T Source, T Clone) where T : IModel 
         {
-            Source.ForEach(x => Clone.Add(_Clone(x), true));
+            Source.Where(x => x is not IContractMarkElement { ContractMark: not null }).ForEach(x => Clone.Add(_Clone(x), true));
             return _CloneDecorated<T>(Source, Clone);
         }
 
         private static T _CloneDocument<T>(T Source, T Clone) where T : IDocument 
         {
-            Source.ForEach(x => Clone.Add(_Clone(x), true));
+            Source.Where(x => x is not IModelElement { Model: not null } and not IContractMarkElement { ContractMark: not null }).ForEach(x => Clone.Add(_Clone(x), true));
             return Clone;
         }
 
