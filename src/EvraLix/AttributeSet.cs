@@ -48,7 +48,7 @@ namespace EvraLix
         public void Assign(ISet<IAttribute> Values)
         {
             // Clear the backing field
-            _BackingCollection.Clear();
+            _Set = null;
             // Only re-map for non null values
             if (Values is not null)
                 _BackingCollection = Values;

@@ -97,9 +97,15 @@ namespace EvraLix.Tests
             Assert.False(Item.Attributes.Add(RensazaComponent.Get<IAttribute>("other", Weight.ID)));
             Assert.Single(Item.Attributes);
 
-            Item.SetAttributes(new HashSet<IAttribute> { Grade });
+            var Graded = new HashSet<IAttribute> { Grade };
+            Item.SetAttributes(Graded);
+            Item.SetAttributes(Graded);
 
             Assert.Equal(new[] { Grade }, Item.Attributes);
+
+            Item.SetAttributes(new HashSet<IAttribute> { Weight });
+
+            Assert.Equal(new[] { Grade }, Graded);
         }
     }
 }
