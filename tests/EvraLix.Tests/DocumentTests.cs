@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 using EvraLix.Factories;
 using EvraLix.Interfaces;
@@ -106,6 +107,30 @@ namespace EvraLix.Tests
             Item.SetAttributes(new HashSet<IAttribute> { Weight });
 
             Assert.Equal(new[] { Grade }, Graded);
+        }
+
+        [Fact]
+        public async Task TryGetValue_FindsKeptElements_WhileAnotherThreadAddsAndRemovesOthers()
+        {
+            var M = RensazaComponent.Get<IModel>("M");
+            var Kept = Enumerable.Range(0, 1000).Select(_ => RensazaComponent.Get<IContractMarkItem>("k")).ToArray();
+            var Others = Enumerable.Range(0, 10000).Select(_ => RensazaComponent.Get<IContractMarkItem>("o")).ToArray();
+            Kept.ToList().ForEach(Item => M.Add(Item, false));
+            var Misses = 0;
+            var Writer = Task.Run(() =>
+            {
+                for (var Round = 0; Round < 100; Round++)
+                {
+                    foreach (var Other in Others) M.Add(Other, false);
+                    foreach (var Other in Others) M.Remove(Other, false);
+                }
+            });
+
+            while (!Writer.IsCompleted)
+                Misses += Kept.Count(Item => M.TryGetValue(Item.ID) is null);
+
+            await Writer;
+            Assert.Equal(0, Misses);
         }
     }
 }

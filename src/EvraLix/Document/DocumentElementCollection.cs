@@ -95,7 +95,7 @@ namespace EvraLix
 
         public T TryGetValue(Guid ID)
         {
-            lock (_BackingCollection)
+            lock (_BackingCollectionLock)
                 return _BackingCollection.TryGetValue(ID, out var bt) ? bt : default;
         }
 

@@ -19,7 +19,7 @@ namespace EvraLix
 
             _ModelReferenceLock = new();
 
-            _DocumentElementCollectionComposit = new DocumentElementCollection<T>(Document: _Model?.Document, BackingCollection: _BackingCollection, BackingCollectionLock: _BackingCollection);
+            _DocumentElementCollectionComposit = new DocumentElementCollection<T>(Document: _Model?.Document, BackingCollection: _BackingCollection, BackingCollectionLock: _BackingCollectionLock);
         }
 
         #region Properties
