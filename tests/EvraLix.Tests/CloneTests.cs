@@ -58,6 +58,7 @@ namespace EvraLix.Tests
             Assert.Equal(new Material("Steel"), ClonedX.Geometry.Material);
             var ClonedWeight = RensazaComponent.Get(Weight);
             Assert.Equal((12.5, typeof(double)), (ClonedWeight.Value, ClonedWeight.ValueType));
+            Assert.Equal("Weight", RensazaComponent.GetAttribute(Weight).Name);
 
             var Tower2 = RensazaComponent.Get(M, "Tower 2");
 

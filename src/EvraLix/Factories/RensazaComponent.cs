@@ -43,7 +43,7 @@ namespace EvraLix.Factories
             ThrowHelper.AssertArgumentNotNull(Attribute);
             return _CloneAttribute<IAttribute>(
                     Attribute,
-                    new Attribute(ID ?? Guid.NewGuid(), Name));
+                    new Attribute(ID ?? Guid.NewGuid(), Name ?? Attribute.Name));
         }
 
         public static IDocument GetDocument(IDocument Document, string Name = null, Guid? ID = null) 
