@@ -115,7 +115,7 @@ namespace EvraLix.Tests
             var M = RensazaComponent.Get<IModel>("M");
             var Kept = Enumerable.Range(0, 1000).Select(_ => RensazaComponent.Get<IContractMarkItem>("k")).ToArray();
             var Others = Enumerable.Range(0, 10000).Select(_ => RensazaComponent.Get<IContractMarkItem>("o")).ToArray();
-            Kept.ToList().ForEach(Item => M.Add(Item, false));
+            foreach (var Item in Kept) M.Add(Item, false);
             var Misses = 0;
             var Writer = Task.Run(() =>
             {
