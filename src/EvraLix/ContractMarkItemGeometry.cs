@@ -93,14 +93,14 @@ namespace EvraLix
                 {
                     var xe = x.GetEnumerator();
                     var ye = y.GetEnumerator();
-                    var _ = xe.MoveNext();
-                    var __ = ye.MoveNext();
-                    for (; _ && __; _ = xe.MoveNext(), __ = ye.MoveNext())
+                    var xMoved = xe.MoveNext();
+                    var yMoved = ye.MoveNext();
+                    for (; xMoved && yMoved; xMoved = xe.MoveNext(), yMoved = ye.MoveNext())
                     {
                         if (!_EqualityComparer.Equals(xe.Current, ye.Current))
                             return false;
                     }
-                    return !(_ || __); // Both should be false
+                    return !(xMoved || yMoved); // Both should be false
                 } 
                 return false;
             }

@@ -75,20 +75,20 @@ namespace EvraLix
         {
             lock (_DocumentReferenceLock)
             {
-                var bt = false;
+                var Succeeded = false;
                 if (!ReferenceEquals(objA: _Document, objB: Document))
                 {
                     _Document = Document;
-                    bt = true;
+                    Succeeded = true;
 
                     foreach (var Element in _BackingCollection)
                         if (!Element.Value.SetDocument(_Document))
                         {
-                            bt = false;
+                            Succeeded = false;
                             break;
                         }
                 }
-                return bt;
+                return Succeeded;
             }
         }
 
@@ -96,7 +96,7 @@ namespace EvraLix
         public T TryGetValue(Guid ID)
         {
             lock (_BackingCollectionLock)
-                return _BackingCollection.TryGetValue(ID, out var bt) ? bt : default;
+                return _BackingCollection.TryGetValue(ID, out var Element) ? Element : default;
         }
 
         #endregion //Methods

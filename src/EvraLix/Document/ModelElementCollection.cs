@@ -52,20 +52,20 @@ namespace EvraLix
         {
             lock (_ModelReferenceLock)
             {
-                var bt = false;
+                var Succeeded = false;
                 if (!ReferenceEquals(objA: _Model, objB: Model))
                 {
                     _Model = Model;
-                    bt = true;
+                    Succeeded = true;
 
                     foreach (var Element in _BackingCollection)
                         if (!Element.Value.SetModel(Model))
                         {
-                            bt = false;
+                            Succeeded = false;
                             break;
                         }
                 }
-                return bt;
+                return Succeeded;
             }
         }
 
