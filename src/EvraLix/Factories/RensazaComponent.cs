@@ -114,14 +114,13 @@ namespace EvraLix.Factories
 
         private static T _CloneAttribute<T>(T Source, T Clone) where T : IAttribute
         {
-            if (Source.Value != null) { Clone.SetValue((dynamic)Source.Value); }
+            if (Source.Value != null) { Clone.SetValue(Source.Value); }
             return Clone;
         } 
 
         private static T _CloneDecorated<T>(T Source, T Clone) where T : IDecorated
         {
-            IAttributeSet attributes = Source?.Attributes;
-            Clone.SetAttributes(attributes); 
+            Clone.SetAttributes(Source?.Attributes);
             return Clone;
         }
 

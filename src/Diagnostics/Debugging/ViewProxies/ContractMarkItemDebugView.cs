@@ -45,7 +45,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IDecorated)_Component).Attributes;
+                return _Component.Attributes;
             }
         }
 

@@ -82,7 +82,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IReadOnlyCollection<IDocumentElement>)_Component).Count;
+                return _Component.Count;
             }
         }
 
@@ -94,7 +94,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IReadOnlyDocumentElementCollection<IDocumentElement, System.Guid>)_Component)[ID];
+                return _Component[ID];
             }
         }
 

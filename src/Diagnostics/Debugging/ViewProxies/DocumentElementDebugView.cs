@@ -30,9 +30,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                var DocumentElement = _Component;
-
-                return DocumentElement.Document;
+                return _Component.Document;
             }
         }
 

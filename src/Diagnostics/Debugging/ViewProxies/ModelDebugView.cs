@@ -70,7 +70,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IReadOnlyCollection<IModelElement>)_Component).Count;
+                return _Component.Count;
             }
         }
 
@@ -82,7 +82,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IReadOnlyDocumentElementCollection<IModelElement, System.Guid>)_Component)[ID];
+                return _Component[ID];
             }
         }
 
@@ -127,7 +127,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                return ((IDecorated)_Component).Attributes;
+                return _Component.Attributes;
             }
         }
 

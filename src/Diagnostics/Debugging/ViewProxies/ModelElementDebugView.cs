@@ -30,9 +30,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                var ModelElement = _Component;
-
-                return ModelElement.Model;
+                return _Component.Model;
             }
         }
 

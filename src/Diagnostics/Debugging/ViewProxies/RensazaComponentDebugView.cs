@@ -36,9 +36,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                var RensazaComponent = _Component;
-
-                return RensazaComponent.Name;
+                return _Component.Name;
             }
         }
 
@@ -50,9 +48,7 @@ namespace EvraLix.Diagnostics.Debugging.ViewProxies
         {
             get
             {
-                var RensazaComponent = _Component;
-
-                return RensazaComponent.ID;
+                return _Component.ID;
             }
         }
 
